@@ -411,11 +411,11 @@ namespace 故障処理作業
 
                 //出力確認用コントロールに計算結果を表示する。
                 tx時間管理_計算結果2.Text = 待機昼間.ToString() + "\n"
-                    + 控除昼間.ToString() + "\n"
                     + 出動昼間.ToString() + "\n"
+                    + 控除昼間.ToString() + "\n"
                     + 待機夜間.ToString() + "\n"
-                    + 控除夜間.ToString() + "\n"
-                    + 出動夜間.ToString();
+                    + 出動夜間.ToString() + "\n"
+                    + 控除夜間.ToString();
             }
 
             #endregion

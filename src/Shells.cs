@@ -6,10 +6,6 @@ namespace 故障処理作業
         public void 内訳書() { } public void 処理票() { } public void 写真帳() { } public void 時間管理表() { } public void 選任届() { } public void 発生量報告書() { }
         public string 出動車両班外名称_添付(int j) => 出動車両班外名称[j];
     }
-    public class Class時間計算 { public double 数量1, 数量2, 数量3, 数量_交通誘導員1, 数量_交通誘導員2; public int 昼夜1, 昼夜2, 昼夜3, 超勤1, 超勤2, 超勤3; public void 時間計算() { } }
-    public class Class時間計算_班外 { public double 数量1, 数量2, 数量_交通誘導員1, 数量_交通誘導員2; public int 昼夜1, 昼夜2; public void 時間計算_班外() { } }
-    public class TEST { public int 区分; public string 待機班_出動報告時間_時_手入力, 待機班_出動報告時間_分_手入力, 待機班_完了報告時間_時_手入力, 待機班_完了報告時間_分_手入力, 待機班_控除時間_時間_手入力, 待機班_控除時間_分_手入力, 待機班_超勤控除時間_時間_手入力, 待機班_超勤控除時間_分_手入力, 待機班_出動指示_年_手入力, 待機班_出動指示_月_手入力, 待機班_出動指示_日_手入力; public double 期待値1, 期待値2, 期待値3;
-        public TEST(int a, string b, string c, string d, string e, string f, string g, string h, string i, string j, string k, string l, double m, double n, double o) { } }
     public class Form保存選択 : System.Windows.Forms.Form { }
     public class Form呼出登録 : System.Windows.Forms.Form { }
     public class Formバージョン情報 : System.Windows.Forms.Form { }
