@@ -6,9 +6,6 @@ namespace 故障処理作業
         public void 内訳書() { } public void 処理票() { } public void 写真帳() { } public void 時間管理表() { } public void 選任届() { } public void 発生量報告書() { }
         public string 出動車両班外名称_添付(int j) => 出動車両班外名称[j];
     }
-    public class Form保存選択 : System.Windows.Forms.Form { }
-    public class Form呼出登録 : System.Windows.Forms.Form { }
-    public class Formバージョン情報 : System.Windows.Forms.Form { }
     public class Form添付ファイル作成 : System.Windows.Forms.Form { public Form添付ファイル作成(C故障処理作業Inp inp) { } }
 }
 namespace 故障処理作業.Service

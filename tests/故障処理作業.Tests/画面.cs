@@ -65,7 +65,7 @@ namespace 故障処理作業.Tests
             Timer t = new() { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x.Visible);
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
                 if (f == null) return;
                 t.Stop();
                 t.Dispose();
@@ -77,6 +77,21 @@ namespace 故障処理作業.Tests
         /// <summary>MessageBox の本文</summary>
         public static string 本文(Form f) => f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
             .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f) as string).FirstOrDefault(v => !string.IsNullOrEmpty(v) && v != f.Text) ?? "";
+
+        /// <summary>画面の中のボタンを押す</summary>
+        public static void 押す(Control 親, string 文字) => 部品一覧(親).OfType<Button>().First(b => b.Text == 文字).PerformClick();
+
+        public static System.Collections.Generic.IEnumerable<Control> 部品一覧(Control 親) =>
+            親.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(部品一覧(c)));
+
+        /// <summary>フォルダ選択の画面（FolderBrowserDialog）で path を選んで OK</summary>
+        public static bool フォルダ選択(Form f, string path)
+        {
+            FieldInfo 持ち主 = f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).First(x => typeof(CommonDialog).IsAssignableFrom(x.FieldType));
+            ((FolderBrowserDialog)持ち主.GetValue(f)).SelectedPath = path;
+            押す(f, "OK");
+            return false;
+        }
 
         public void Dispose()
         {
