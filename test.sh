@@ -17,6 +17,7 @@ MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/æ•…é
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
-total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
+num() { grep -oE "$1: [0-9]+" <<<"$line" | grep -oE "[0-9]+" || echo 0; }
+total=$(num Total); failed=$(( $(num Failed) + $(num Errors) ))
 echo "$((total - failed)) passed, $failed failed"
 exit $rc

@@ -223,6 +223,7 @@ namespace 故障処理作業
 				入力値setInp();
 				地域判別();
 				var CExOut = new CExOut();
+				CExOut.選任届();
             }
             catch(Exception ex)
             {
@@ -239,6 +240,7 @@ namespace 故障処理作業
 			try
             {
                 var CExOut = new CExOut();
+                CExOut.発生量報告書();
             }
             catch (Exception ex)
             {
