@@ -214,7 +214,7 @@ namespace 故障処理作業
             #endregion
             #region 記事
             out_line = out_line + "[記事]\r\n";
-            out_line = out_line + inp.対応方法_記事_手入力 + "\r\n";
+            out_line = out_line + inp.記事_手入力 + "\r\n";
             out_line = out_line + "[記事END]\r\n";
             #endregion
             #region 待機班班員

@@ -1,7 +1,3 @@
-namespace 故障処理作業
-{
-    public class Form添付ファイル作成 : System.Windows.Forms.Form { public Form添付ファイル作成(C故障処理作業Inp inp) { } }
-}
 namespace 故障処理作業.Service
 {
     public class 西新宿対応Service

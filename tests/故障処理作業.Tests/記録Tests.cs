@@ -8,7 +8,7 @@ namespace 故障処理作業.Tests
 {
     public class 記録Tests
     {
-        static void 保存(画面 g, string 工事名)
+        internal static void 保存(画面 g, string 工事名)
         {
             画面.応答(f =>
             {
