@@ -10,7 +10,8 @@ if [ -n "$missing" ]; then
 fi
 dotnet build src/故障処理作業.csproj -c Release -nologo -v q
 dotnet build tests/故障処理作業.Tests/故障処理作業.Tests.csproj -c Release -nologo -v q
-runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 -name xunit.console.exe | head -1)
+nuget=$(dotnet nuget locals global-packages --list | sed "s/^[^:]*: //")
+runner="$nuget/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
 set +e
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/故障処理作業.Tests/bin/Release/net48/故障処理作業.Tests.dll -parallel none "$@" 2>&1 | tee "$out"

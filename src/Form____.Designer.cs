@@ -164,9 +164,9 @@ namespace 故障処理作業
 
         private DataGridView 工事内容グリッド()
         {
-            DataGridView dgv = グリッド(new[] { "No." }, 0, null, 20);
-            dgv.Columns[0].ReadOnly = true;
-            dgv.Columns.Insert(1, new DataGridViewComboBoxColumn { HeaderText = "待機状況", Width = 80 });
+            DataGridView dgv = new() { AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersWidth = 20 };
+            dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "No.", Width = 40, ReadOnly = true });
+            dgv.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "待機状況", Width = 80 });
             foreach (string 名 in new[] { "開始時刻", "終了時刻", "待機場所", "備考1", "備考2" })
             {
                 dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = 名, Width = 80, SortMode = DataGridViewColumnSortMode.NotSortable });
@@ -395,6 +395,10 @@ namespace 故障処理作業
             FormClosing += Form入力画面_FormClosing;
             #endregion
 
+            foreach (System.Reflection.FieldInfo f in GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+            {
+                if (f.GetValue(this) is Control c && c.Name == "") c.Name = f.Name;
+            }
             rb1班.Checked = true;
             Controls.Add(tb1班);
             Controls.Add(menuStrip1);
