@@ -21,4 +21,5 @@ line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 num() { grep -oE "$1: [0-9]+" <<<"$line" | grep -oE "[0-9]+" || echo 0; }
 total=$(num Total); failed=$(( $(num Failed) + $(num Errors) ))
 echo "$((total - failed)) passed, $failed failed"
+rm -f "$out"
 exit $rc

@@ -56,6 +56,25 @@ namespace 故障処理作業.Tests
         }
 
         [Fact]
+        public void 使用中の添付ファイルは書かずに知らせる()
+        {
+            using 画面 g = new();
+            g.部品<ComboBox>("cb出張所").SelectedValue = 1;
+            g.入力("tx作業番号", "9");
+            記録Tests.保存(g, "使用中");
+            string フォルダ = Path.Combine(g.フォルダ, "Data", "使用中", "添付ファイル");
+            Directory.CreateDirectory(フォルダ);
+            string 表示 = null;
+            using (FileStream 開いたまま = new(Path.Combine(フォルダ, "中部1_000009K.txt"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            {
+                画面.応答(m => { 表示 = 画面.本文(m); 画面.応答(f => true); return true; });
+                g.押す("btメール送信_Click");
+            }
+            Assert.Contains("使用中ではありませんか？", 表示);
+            Assert.Equal(0, new FileInfo(Path.Combine(フォルダ, "中部1_000009K.txt")).Length);
+        }
+
+        [Fact]
         public void 保存していなければ作らない()
         {
             using 画面 g = new();
