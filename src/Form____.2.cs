@@ -448,12 +448,11 @@ namespace 故障処理作業
 
         private void set_cb2(DataGridView dgv, int col, int row, int sel_code, string テーブル名)
         {
-            DataGridViewComboBoxCell cb = new DataGridViewComboBoxCell();
+            DataGridViewComboBoxCell cb = (DataGridViewComboBoxCell)dgv[col, row];
             cb.DataSource = App.dsCombo_故障処理作業.Tables[テーブル名];
             cb.ValueMember = "CODE";
             cb.DisplayMember = "NAME";
             cb.Value = sel_code;
-            dgv[col, row] = cb;
         }
 
 

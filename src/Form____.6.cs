@@ -832,6 +832,8 @@ namespace 故障処理作業
 
                 // 必要に応じて選択位置を変更（どちらも最初を選択）
                 tb1班.SelectedIndex = 0;
+                // 選択したページだけを表示（Mono は並べ替えの後、ページの表示を選択に合わせないため）
+                foreach (Control p in tb1班.TabPages) p.Visible = p == tb1班.SelectedTab;
             }
         }
 

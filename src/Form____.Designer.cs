@@ -166,7 +166,7 @@ namespace 故障処理作業
         {
             DataGridView dgv = new() { AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersWidth = 20 };
             dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "No.", Width = 40, ReadOnly = true });
-            dgv.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "待機状況", Width = 80 });
+            dgv.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "待機状況", Width = 80, CellTemplate = new C待機状況セル() });
             foreach (string 名 in new[] { "開始時刻", "終了時刻", "待機場所", "備考1", "備考2" })
             {
                 dgv.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = 名, Width = 80, SortMode = DataGridViewColumnSortMode.NotSortable });
@@ -238,8 +238,8 @@ namespace 故障処理作業
             pn出動タイプ.SetBounds(8, 4, 260, 26);
             tp待機班.Controls.Add(pn出動タイプ);
             ページ(pn出動タイプ, 0, 0); 置く(rb平日昼); 置く(rb平日夜); 置く(rb休日);
-            pnコメント.SetBounds(280, 4, 500, 24);
-            pnコメント.Controls.Add(new Label { Text = "休日：控除時間①は昼作業、控除時間②は夜作業から控除します。", AutoSize = true });
+            pnコメント.SetBounds(280, 4, 700, 24);
+            pnコメント.Controls.Add(new Label { Text = "休日：控除時間①は最初の昼間、控除時間②は夜間から控除し、引ききれない分はその後の区間から控除します。", AutoSize = true });
             tp待機班.Controls.Add(pnコメント);
             ページ(tp待機班, 8, 36);
             置く(tx出動指示_年, "出動指示 令和", 30); 置く(tx出動指示_月, "年", 30); 置く(tx出動指示_日, "月", 30); 置く(tx出動指示_時, "日", 30); 置く(tx出動指示_分, "時", 30); 置く(new Label(), "分", 0); 改行();

@@ -67,6 +67,46 @@ namespace 故障処理作業.Tests
             Assert.Equal((1.0, 1.5), (c.数量_交通誘導員1, c.数量_交通誘導員2));
         }
 
+        /// <summary>結果欄1～3の「数量」（画面に出たとおり）</summary>
+        static double[] 数量(画面 g) => new[] { 1, 2, 3 }.Select(i => g.部品<RichTextBox>("tx時間計算結果" + i).Text.Split('\n')
+            .Where(l => l.StartsWith("数量")).Select(l => double.Parse(l.Substring(3))).DefaultIfEmpty(0).Single()).ToArray();
+
+        [Fact]
+        public void 休日の控除時間は返されず時間帯は朝夕の夜間を示す()
+        {
+            using 画面 g = new();
+            g.部品<RadioButton>("rb休日").Checked = true;
+            g.入力("tx出動指示_時", "7");
+            g.入力("tx出動指示_分", "55");
+            g.押す("tx出動指示_分_Leave");
+            g.入力("tx完了報告時間_時", "20");
+            g.入力("tx完了報告時間_分", "5");
+            g.押す("bt時間計算開始_Click");
+            Assert.Equal(12.0, 数量(g).Sum());
+            Assert.Contains("夜間\n8:00～8:30、17:15～20:05\n", g.部品<RichTextBox>("tx時間計算結果2").Text);
+            Assert.Contains("昼間（超勤）\n8:30～17:15\n", g.部品<RichTextBox>("tx時間計算結果3").Text);
+
+            g.入力("tx控除時間_時間", "1");
+            g.入力("tx控除時間_分", "0");
+            g.押す("bt時間計算開始_Click");
+            Assert.Equal(11.0, 数量(g).Sum());
+            Assert.All(数量(g), x => Assert.True(x >= 0));
+        }
+
+        [Fact]
+        public void 平日の控除時間が最初の区間より長くても超勤に返されない()
+        {
+            using 画面 g = new();
+            g.入力("tx出動報告時間_時", "16");
+            g.入力("tx出動報告時間_分", "0");
+            g.入力("tx完了報告時間_時", "19");
+            g.入力("tx完了報告時間_分", "0");
+            g.入力("tx控除時間_時間", "2");
+            g.入力("tx控除時間_分", "15");
+            g.押す("bt時間計算開始_Click");
+            Assert.Equal(new[] { 0, 1.5, 0 }, 数量(g));
+        }
+
         [Fact]
         public void 待機班外は昼夜に分けて台数を掛ける()
         {

@@ -53,6 +53,52 @@ namespace 故障処理作業.Tests
             Assert.Equal("2.5", g.部品<DataGridView>("dgv自由入力班外_待機")[1, 5].Value);
         }
 
+        /// <summary>セルを編集して値を入れ、右のセルへ移って確定する（画面で入力するのと同じ道筋）</summary>
+        static void 入れる(DataGridView dgv, int 列, int 行, string 値)
+        {
+            dgv.CurrentCell = dgv[列, 行];
+            dgv.BeginEdit(true);
+            if (dgv.EditingControl is ComboBox cb) cb.SelectedIndex = cb.FindStringExact(値);
+            else dgv.EditingControl.Text = 値;
+            dgv.CurrentCell = dgv[列 + 1, 行];
+        }
+
+        static void 工事内容の列を確かめる(画面 g, string 一行目)
+        {
+            foreach (string 名 in new[] { "dgv工事内容1", "dgv工事内容5" })
+            {
+                foreach (DataGridViewRow r in g.部品<DataGridView>(名).Rows)
+                {
+                    Assert.Equal("TCTTTTT", string.Concat(r.Cells.Cast<DataGridViewCell>().Select(c => c is DataGridViewComboBoxCell ? "C" : c is DataGridViewTextBoxCell ? "T" : "?")));
+                    DataGridViewComboBoxCell cb = (DataGridViewComboBoxCell)r.Cells[1];
+                    Assert.Equal(new[] { "", "待機", "控除", "出動" }, ((System.Data.DataTable)cb.DataSource).Rows.Cast<System.Data.DataRow>().Select(x => x[cb.DisplayMember]));
+                    Assert.Equal(名 == "dgv工事内容1" && r.Index == 0 ? 一行目 : "", cb.FormattedValue);
+                }
+            }
+        }
+
+        [Fact]
+        public void 工事内容グリッドは列がずれず出動の行が保存と開くで戻る()
+        {
+            using 画面 g = new();
+            工事内容の列を確かめる(g, "");
+            g.部品<TabControl>("tb1班").SelectedTab = g.部品<TabPage>("tp時間管理");
+            DataGridView dgv = g.部品<DataGridView>("dgv工事内容1");
+            入れる(dgv, 1, 0, "出動");
+            入れる(dgv, 2, 0, "9:05");
+            入れる(dgv, 3, 0, "15:20");
+            保存(g, "時間管理");
+
+            g.押す("bt新規作成_Click");
+            工事内容の列を確かめる(g, "");
+            画面.応答(f => 画面.フォルダ選択(f, Path.Combine(g.フォルダ, "Data", "時間管理")));
+            g.押す("bt開く_Click");
+            工事内容の列を確かめる(g, "出動");
+            Assert.Equal(("9:05", "15:20"), (dgv[2, 0].Value, dgv[3, 0].Value));
+            g.押す("bt計算開始_Click_1");
+            Assert.Equal("6.5", g.部品<RichTextBox>("tx時間管理_計算結果2").Text.Split('\n')[1]);
+        }
+
         [Fact]
         public void 工事名が空なら保存しない()
         {

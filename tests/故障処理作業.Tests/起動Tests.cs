@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -78,6 +79,29 @@ namespace 故障処理作業.Tests
             g.部品<CheckBox>("cb西新宿対応").Checked = true;
             Assert.Same(西新宿, tab.TabPages[0]);
             Assert.Same(西新宿, tab.SelectedTab);
+        }
+
+        [Fact]
+        public void 西新宿対応の切替の後も見えるページは選んだページだけ()
+        {
+            using 画面 g = new();
+            TabControl tab = g.部品<TabControl>("tb1班");
+            CheckBox 西新宿 = g.部品<CheckBox>("cb西新宿対応");
+            System.Collections.Generic.List<string> 選択 = new();
+            void 確かめる()
+            {
+                Assert.Equal(new[] { tab.SelectedTab }, tab.TabPages.Cast<TabPage>().Where(p => p.Visible));
+                選択.Add(tab.SelectedTab.Text);
+            }
+            確かめる();
+            西新宿.Checked = true; 確かめる();
+            西新宿.Checked = false; 確かめる();
+            tab.SelectedTab = g.部品<TabPage>("tp時間管理"); 確かめる();
+            tab.SelectedTab = g.部品<TabPage>("tp待機班"); 確かめる();
+            西新宿.Checked = true; 確かめる();
+            西新宿.Checked = false; 確かめる();
+            tab.SelectedTab = g.部品<TabPage>("tp作業内容"); 確かめる();
+            Assert.Equal(new[] { "基本情報", "西新宿対応", "基本情報", "時間管理", "待機班", "西新宿対応", "基本情報", "作業内容" }, 選択);
         }
     }
 }
