@@ -296,9 +296,9 @@ namespace 故障処理作業
                         西新宿対応processing.Export内訳書(workHours);
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     return;

@@ -322,11 +322,11 @@ namespace 故障処理作業
                 Db.SELECT_SQL_T01(Inp, Mdb._con, Mdb._trn);
                 Mdb.CommitTransaction();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // The exception is rolled back and not rethrown, so the caller gets no sign that
-                // the read failed.
+                // The read is rolled back and the user is told, since the prices and combos are missing.
                 Mdb.RollbackTransaction();
+                MessageBox.Show("単価の取得に失敗しました。\r\n" + ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -120,7 +120,7 @@ namespace 故障処理作業
             string paddedTime = "";
 
             if (時間.Length == 0) 時間 = "0";
-            if (分.Length == 0) 分 = ":00";
+            if (分.Length == 0) 分 = "00";
 
             // A one-digit minute is zero-padded, so "9" and "5" give "9:05".
             if (分.Length == 1) 時間 = 時間 + ":0" + 分;
@@ -575,9 +575,9 @@ namespace 故障処理作業
                     西新宿対応処理表Service 書込 = new();
                     書込.Export写真帳();
                 }
-                catch
+                catch (Exception ex)
                 {
-                    MessageBox.Show("", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -625,9 +625,9 @@ namespace 故障処理作業
                     _西新宿対応Service.内訳書データ作成(勤務時間, インプット);
                     書込.Export(勤務時間);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    MessageBox.Show("", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -708,9 +708,9 @@ namespace 故障処理作業
                         Form添付ファイル作成 frm添付作成 = new(インプット);
                         frm添付作成.ShowDialog();
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
 
@@ -782,8 +782,8 @@ namespace 故障処理作業
                 {
                     // データベースへの接続を開く
                     mdb.Connect(connectionString);
-                    // The insert runs in one transaction. Any failure is rolled back and not
-                    // reported, so the file copies below still run.
+                    // The insert runs in one transaction. Any failure is rolled back and passed on
+                    // to the caller, which reports it, and the file copies below do not run.
                     mdb.BeginTransaction(); // トランザクションの開始
 
                     App.dt.ks.insert(App.dt.ks.inp, mdb._con, mdb._trn, is西新宿対応: is西新宿対応);
@@ -794,6 +794,7 @@ namespace 故障処理作業
                 catch (System.Exception)
                 {
                     mdb.RollbackTransaction();//処理のロールバック
+                    throw;
                 }
                 finally
                 {
@@ -931,7 +932,7 @@ namespace 故障処理作業
             }
             catch (IOException e)
             {
-                Console.WriteLine(e.Message);
+                sb.MsgStop(e.Message, "添付ファイル");
                 return "";
             }
             #endregion

@@ -541,7 +541,7 @@ namespace 故障処理作業
             //ファイル書き込みに失敗した場合のエラー表示
             catch (IOException e)
             {
-                System.Console.WriteLine(e.Message);
+                sb.MsgStop(e.Message, "添付ファイル");
                 return "";
             }
 
@@ -952,26 +952,26 @@ namespace 故障処理作業
             {
                 if (Regex.IsMatch(lines[i], pattern施工会社))
                 {
-                    // Group $1 keeps the key and tab, so only the value after the tab changes.
-                    lines[i] = Regex.Replace(lines[i], pattern施工会社, "$1" + tb施工会社_西新宿対応.Text);
+                    // Group ${1} keeps the key and tab, so only the value after the tab changes; "$" in the value is escaped.
+                    lines[i] = Regex.Replace(lines[i], pattern施工会社, "${1}" + tb施工会社_西新宿対応.Text.Replace("$", "$$"));
                     replaced施工会社 = true;
                 }
 
                 if (Regex.IsMatch(lines[i], pattern現場責任者名))
                 {
-                    lines[i] = Regex.Replace(lines[i], pattern現場責任者名, "$1" + tb現場責任者名_西新宿対応.Text);
+                    lines[i] = Regex.Replace(lines[i], pattern現場責任者名, "${1}" + tb現場責任者名_西新宿対応.Text.Replace("$", "$$"));
                     replaced現場責任者名 = true;
                 }
 
                 if (Regex.IsMatch(lines[i], pattern代表取締役名))
                 {
-                    lines[i] = Regex.Replace(lines[i], pattern代表取締役名, "$1" + tb代表取締役名_西新宿対応.Text);
+                    lines[i] = Regex.Replace(lines[i], pattern代表取締役名, "${1}" + tb代表取締役名_西新宿対応.Text.Replace("$", "$$"));
                     replaced代表取締役名 = true;
                 }
 
                 if (Regex.IsMatch(lines[i], pattern代表理事名))
                 {
-                    lines[i] = Regex.Replace(lines[i], pattern代表理事名, "$1" + tb代表理事名_西新宿対応.Text);
+                    lines[i] = Regex.Replace(lines[i], pattern代表理事名, "${1}" + tb代表理事名_西新宿対応.Text.Replace("$", "$$"));
                     replaced代表理事名 = true;
                 }
             }

@@ -19,14 +19,19 @@ namespace 故障処理作業.Tests
             g.押す("btメール送信_Click");
         }
 
-        [Fact]
-        public void 保存済みの記録から添付ファイルを作る()
+        static void 入力(画面 g)
         {
-            using 画面 g = new();
             g.部品<ComboBox>("cb出張所").SelectedValue = 1;
             foreach (var (名, 値) in new[] { ("tx作業番号", "123"), ("tx着手年月日_年", "7"), ("tx着手年月日_月", "8"), ("tx着手年月日_日", "21"), ("tx竣工年月日_年", "7"),
                 ("tx竣工年月日_月", "8"), ("tx竣工年月日_日", "22"), ("tx出動指示_年", "7"), ("tx出動指示_月", "8"), ("tx出動指示_日", "21"), ("tx出動報告時間_時", "8"),
                 ("tx出動報告時間_分", "30"), ("tx完了報告時間_時", "17"), ("tx完了報告時間_分", "16"), ("tx記事", "記事の本文"), ("tx対応方法_記事", "対応の記事") }) g.入力(名, 値);
+        }
+
+        [Fact]
+        public void 保存済みの記録から添付ファイルを作る()
+        {
+            using 画面 g = new();
+            入力(g);
             記録Tests.保存(g, "テスト工事");
             送信(g);
 
@@ -72,6 +77,23 @@ namespace 故障処理作業.Tests
             }
             Assert.Contains("使用中ではありませんか？", 表示);
             Assert.Equal(0, new FileInfo(Path.Combine(フォルダ, "中部1_000009K.txt")).Length);
+        }
+
+        [Fact]
+        public void 使用単価を書けなければ失敗を知らせて添付しない()
+        {
+            using 画面 g = new();
+            入力(g);
+            記録Tests.保存(g, "壊れた単価");
+            ClassMdb mdb = new();
+            mdb.Connect(App.m_DB_使用単価);
+            C故障処理作業KS.実行(mdb._con, null, "DROP TABLE T_使用単価");
+            mdb.Disconnect();
+            string 表示 = null;
+            画面.応答(f => { 表示 = 画面.本文(f); return true; });
+            g.押す("btメール送信_Click");
+            Assert.Equal("添付ファイル作成が失敗しました。", 表示);
+            Assert.False(File.Exists(Path.Combine(g.フォルダ, "Data", "壊れた単価", "添付ファイル", "DB_故障処理使用単価.png")));
         }
 
         [Fact]

@@ -21,6 +21,19 @@ namespace 故障処理作業.Tests
         }
 
         [Fact]
+        public void 単価マスタが読めなければ知らせる()
+        {
+            using 画面 g = new();
+            App.m_DB_単価 = g.フォルダ + @"\Def\無い.mdb";
+            string 表示 = null;
+            画面.応答(f => { 表示 = 画面.本文(f); return true; });
+            using Form入力画面 form = new();
+            form.Show();
+            Application.DoEvents();
+            Assert.StartsWith("単価の取得に失敗しました。", 表示);
+        }
+
+        [Fact]
         public void 班を切り替えるとその班のグリッドだけが見える()
         {
             using 画面 g = new();
