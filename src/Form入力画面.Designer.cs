@@ -351,8 +351,8 @@ namespace 故障処理作業
             foreach (Button bt in new[] { bt保存, bt内訳書, bt処理票, bt写真帳, btメール送信, bt選任届印刷, bt発生量報告書印刷, bt終了 }) 置く(bt, null, 110);
 
             #region イベント
-            bt依頼者呼出.Click += bt依頼者呼出_Click_1;
-            bt依頼者登録.Click += bt依頼者登録_Click_1;
+            bt依頼者呼出.Click += bt依頼者呼出_Click;
+            bt依頼者登録.Click += bt依頼者登録_Click;
             bt現場責任者呼出.Click += bt現場責任者呼出_Click;
             bt現場責任者登録.Click += bt現場責任者登録_Click;
             bt現場責任者呼出_西新宿対応.Click += bt現場責任者呼出_西新宿対応_Click;
@@ -369,7 +369,7 @@ namespace 故障処理作業
             bt終了.Click += bt終了_Click;
             bt時間計算開始.Click += bt時間計算開始_Click;
             bt時間計算開始2.Click += bt時間計算開始2_Click;
-            bt計算開始.Click += bt計算開始_Click_1;
+            bt計算開始.Click += bt計算開始_Click;
             bt印刷.Click += bt印刷_Click;
             rb1班.CheckedChanged += rb1班_CheckedChanged;
             rb2班.CheckedChanged += rb2班_CheckedChanged;
@@ -389,7 +389,7 @@ namespace 故障処理作業
             tx現場到着時間_時_班外.Leave += tx現場到着時間_時_班外_Leave;
             foreach (TextBox tb in new[] { tb出動指示_年_西新宿対応, tb出動指示_月_西新宿対応, tb出動指示_日_西新宿対応, tb出動指示_時_西新宿対応,
                 tb出動指示_分_西新宿対応, tb完了報告_時_西新宿対応, tb完了報告_分_西新宿対応 }) tb.TextChanged += tb出動指示_完了報告_TextChanged;
-            cb西新宿対応.CheckedChanged += checkBox1_CheckedChanged;
+            cb西新宿対応.CheckedChanged += cb西新宿対応_CheckedChanged;
             tb1班.Selecting += tb1班_Selecting;
             Load += Form入力画面_Load;
             FormClosing += Form入力画面_FormClosing;

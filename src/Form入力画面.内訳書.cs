@@ -185,20 +185,20 @@ namespace 故障処理作業
             // field 0, so a line with no tab throws IndexOutOfRange and a repeated key throws
             // ArgumentException from Add.
             var 読み込んだ行 = File.ReadAllLines(デフォルト設定のファイルパス, sjisEnc);
-            foreach(var 読込みったkey in 読み込んだ行)
+            foreach(var 行 in 読み込んだ行)
             {
-                var key = 読込みったkey.Split('\t');
+                var 項目 = 行.Split('\t');
 
 
-                if(key.Length < 3)
+                if(項目.Length < 3)
                 {
-                    設定値.Add(key[0], key[1]);
+                    設定値.Add(項目[0], 項目[1]);
                 }
-                else if (!設定値.ContainsKey(key[0]))
+                else if (!設定値.ContainsKey(項目[0]))
                 {
                     // A line with three or more fields stores the whole unsplit line as the value,
                     // not field 1, and only the first such line per key is kept.
-                    設定値.Add(key[0], 読込みったkey);
+                    設定値.Add(項目[0], 行);
                 }
             }
 
@@ -287,8 +287,8 @@ namespace 故障処理作業
                             inp.出動指示_年_西新宿対応, inp.出動指示_月_西新宿対応, inp.出動指示_日_西新宿対応, 
                             inp.出動指示_時_西新宿対応, inp.出動指示_分_西新宿対応
                             );
-                        var arrivalTime =  西新宿対応Service.ParseToTimeSpan(inp.完了報告_時_西新宿対応, inp.完了報告_分_西新宿対応);
-                        var workHours = 西新宿対応Service.CalculateWorkHours(contactTime, arrivalTime);
+                        var completionTime =  西新宿対応Service.ParseToTimeSpan(inp.完了報告_時_西新宿対応, inp.完了報告_分_西新宿対応);
+                        var workHours = 西新宿対応Service.CalculateWorkHours(contactTime, completionTime);
                         var 西新宿対応processing = new 故障処理作業.Service.西新宿対応処理表Service();
                         // The breakdown data must be built from inp before Export内訳書 writes it
                         // out.
@@ -374,7 +374,7 @@ namespace 故障処理作業
         {
             //テスト用
 
-            foreach (var 計測用値 in new List<TEST>() {
+            foreach (var 計測値 in new List<TEST>() {
                 //TET8
                 new TEST(0,"8","30","17","14","0","0","0","0",       "7","8" ,"21", 8.5, 0, 0),
                 new TEST(0,"8","30","17","15","0","0","0","0",       "7","8" ,"21", 9.0, 0.0, 0.0),
@@ -407,9 +407,8 @@ namespace 故障処理作業
                 new TEST(2,"8","29","17","14","0","0","0","0",       "7","8","21", 0, 0, 9),
                 new TEST(2,"8","29","13","30","0","0","0","0",       "7","8","21", 0, 0, 5.5),
 
-                }.Select((ValueTuple, IndexOutOfRangeException) => new { ValueTuple, IndexOutOfRangeException }))
+                })
             {
-                var 計測値 = 計測用値.ValueTuple;
 
                 inp.待機班_出動報告時間_時_手入力 = 計測値.待機班_出動報告時間_時_手入力;
                 inp.待機班_出動報告時間_分_手入力 = 計測値.待機班_出動報告時間_分_手入力;

@@ -417,7 +417,7 @@ namespace 故障処理作業
         }
 
         #region 依頼者情報、呼出しボタン押下イベント
-        private void bt依頼者呼出_Click_1(object sender, EventArgs e)
+        private void bt依頼者呼出_Click(object sender, EventArgs e)
         {
             App.dt.Read_ir();
             // 呼出code tells Form呼出登録 what to open; this screen uses 3 and 1 for requesters and 4
@@ -434,7 +434,7 @@ namespace 故障処理作業
                 this.tx依頼者連絡先.Text = App.dt.ks.inp.ir.C依頼者list[App.選択row].依頼者連絡先_手入力;
             }
         }
-        private void bt依頼者登録_Click_1(object sender, EventArgs e)
+        private void bt依頼者登録_Click(object sender, EventArgs e)
         {
             App.dt.Read_ir();
             App.呼出code = 1;

@@ -334,7 +334,7 @@ namespace 故障処理作業
         }
 
         //計算開始ボタン処理
-        private void bt計算開始_Click_1(object sender, EventArgs e)
+        private void bt計算開始_Click(object sender, EventArgs e)
         {
             時間管理計算();
 
@@ -348,8 +348,8 @@ namespace 故障処理作業
         private void bt印刷_Click(object sender, EventArgs e)
         {
             入力値setInp();
-            CExOut Excle出力 = new();
-            Excle出力.時間管理表();
+            CExOut Excel出力 = new();
+            Excel出力.時間管理表();
         }
 
         #endregion
@@ -583,8 +583,8 @@ namespace 故障処理作業
 
                 return;
             }
-            CExOut Excle出力 = new();
-            Excle出力.写真帳();
+            CExOut Excel出力 = new();
+            Excel出力.写真帳();
         }
 
         #endregion
@@ -645,8 +645,8 @@ namespace 故障処理作業
                 時間計算_待機班外(false);
             }
 
-            CExOut Excle出力 = new();
-            Excle出力.処理票();
+            CExOut Excel出力 = new();
+            Excel出力.処理票();
         }
 
         #endregion
@@ -776,12 +776,12 @@ namespace 故障処理作業
             try
             {
                 ClassMdb mdb = new();
-                string connectionString = App.m_DB_使用単価;
+                string db_path = App.m_DB_使用単価;
 
                 try
                 {
                     // データベースへの接続を開く
-                    mdb.Connect(connectionString);
+                    mdb.Connect(db_path);
                     // The insert runs in one transaction. Any failure is rolled back and passed on
                     // to the caller, which reports it, and the file copies below do not run.
                     mdb.BeginTransaction(); // トランザクションの開始

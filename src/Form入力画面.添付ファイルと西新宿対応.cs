@@ -809,7 +809,7 @@ namespace 故障処理作業
         /// reordered. Index 0 is then selected in both cases, and after unchecking that is a
         /// different tab.
         /// </summary>
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void cb西新宿対応_CheckedChanged(object sender, EventArgs e)
         {
             // 「西新宿対応」タブを取得
             var tabPage = tb1班.TabPages.Cast<TabPage>().FirstOrDefault(t => t.Name == "tp西新宿対応");

@@ -131,7 +131,7 @@ namespace 故障処理作業.Tests
             DataGridView dgv = g.部品<DataGridView>("dgv工事内容1");
             (dgv[1, 0].Value, dgv[2, 0].Value, dgv[3, 0].Value) = (1, "8:30", "17:15");
             (dgv[1, 1].Value, dgv[2, 1].Value, dgv[3, 1].Value) = (3, "17:15", "19:00");
-            g.押す("bt計算開始_Click_1");
+            g.押す("bt計算開始_Click");
 
             Assert.Equal("待機時間(昼間)\n出動時間(昼間)\n控除時間(昼間)\n待機時間(夜間)\n出動時間(夜間)\n控除時間(夜間)", g.部品<RichTextBox>("tx時間管理_計算結果1").Text);
             Assert.Equal("9\n0\n0\n0\n2\n0", g.部品<RichTextBox>("tx時間管理_計算結果2").Text);

@@ -95,7 +95,7 @@ namespace 故障処理作業.Tests
             g.押す("bt開く_Click");
             工事内容の列を確かめる(g, "出動");
             Assert.Equal(("9:05", "15:20"), (dgv[2, 0].Value, dgv[3, 0].Value));
-            g.押す("bt計算開始_Click_1");
+            g.押す("bt計算開始_Click");
             Assert.Equal("6.5", g.部品<RichTextBox>("tx時間管理_計算結果2").Text.Split('\n')[1]);
         }
 
@@ -162,16 +162,16 @@ namespace 故障処理作業.Tests
                 画面.押す(f, "登録");
                 return true;
             });
-            g.押す("bt依頼者登録_Click_1");
+            g.押す("bt依頼者登録_Click");
             Assert.Equal(new[] { "依頼者A\t担当A\t03-1111", "依頼者B\t担当B\t03-2222" },
                 File.ReadAllLines(Path.Combine(g.フォルダ, "Def", "依頼者.txt"), Encoding.GetEncoding("Shift_JIS")));
 
             画面.応答(f => 選ぶ(f, 1));
-            g.押す("bt依頼者呼出_Click_1");
+            g.押す("bt依頼者呼出_Click");
             Assert.Equal(("依頼者B", "担当B", "03-2222"), (g.部品<TextBox>("tx依頼者1").Text, g.部品<TextBox>("tx依頼者2").Text, g.部品<TextBox>("tx依頼者連絡先").Text));
 
             画面.応答(f => true);
-            g.押す("bt依頼者呼出_Click_1");
+            g.押す("bt依頼者呼出_Click");
             Assert.Equal("依頼者B", g.部品<TextBox>("tx依頼者1").Text);
         }
 
