@@ -1,11 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using OfficeOpenXml;
-using System.Reflection;
-using static System.Reflection.Assembly;
-using System.Security.Policy;
-using System.CodeDom;
 
 namespace 故障処理作業
 {
@@ -205,10 +199,6 @@ namespace 故障処理作業
 
             //1班、2班、3班、4班、5班
             int r1;
-            // index only mirrors i, so the grid row and the list element in each call are named by
-            // the same value.
-            int index;
-
             // This guard only makes element 0 exist. The loop below indexes the list by grid row,
             // so the list must already hold at least dgv工事内容1.RowCount elements before this method
             // runs.
@@ -223,15 +213,14 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv工事内容1.RowCount - 1; i += 1)
             {
                 r1 = 1;
-                index = i;
                 // The field is passed by ref, so whatever get_cb and get_tx write goes into the
                 // list element itself, with no separate assignment.
-                get_cb(this.dgv工事内容1, r1++, index, ref inp.k1.C工事内容_1班list[index].待機状況_code);
-                get_tx(this.dgv工事内容1, r1++, index, ref inp.k1.C工事内容_1班list[index].開始時刻_手入力);
-                get_tx(this.dgv工事内容1, r1++, index, ref inp.k1.C工事内容_1班list[index].終了時刻_手入力);
-                get_tx(this.dgv工事内容1, r1++, index, ref inp.k1.C工事内容_1班list[index].待機場所_手入力);
-                get_tx(this.dgv工事内容1, r1++, index, ref inp.k1.C工事内容_1班list[index].備考1_手入力);
-                get_tx(this.dgv工事内容1, r1++, index, ref inp.k1.C工事内容_1班list[index].備考2_手入力);
+                get_cb(this.dgv工事内容1, r1++, i, ref inp.k1.C工事内容_1班list[i].待機状況_code);
+                get_tx(this.dgv工事内容1, r1++, i, ref inp.k1.C工事内容_1班list[i].開始時刻_手入力);
+                get_tx(this.dgv工事内容1, r1++, i, ref inp.k1.C工事内容_1班list[i].終了時刻_手入力);
+                get_tx(this.dgv工事内容1, r1++, i, ref inp.k1.C工事内容_1班list[i].待機場所_手入力);
+                get_tx(this.dgv工事内容1, r1++, i, ref inp.k1.C工事内容_1班list[i].備考1_手入力);
+                get_tx(this.dgv工事内容1, r1++, i, ref inp.k1.C工事内容_1班list[i].備考2_手入力);
             }
 
             // Teams 2 to 5 repeat the team 1 mapping, each with its own grid and list. The six
@@ -244,13 +233,12 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv工事内容2.RowCount - 1; i += 1)
             {
                 r1 = 1;
-                index = i;
-                get_cb(this.dgv工事内容2, r1++, index, ref inp.k2.C工事内容_2班list[index].待機状況_code);
-                get_tx(this.dgv工事内容2, r1++, index, ref inp.k2.C工事内容_2班list[index].開始時刻_手入力);
-                get_tx(this.dgv工事内容2, r1++, index, ref inp.k2.C工事内容_2班list[index].終了時刻_手入力);
-                get_tx(this.dgv工事内容2, r1++, index, ref inp.k2.C工事内容_2班list[index].待機場所_手入力);
-                get_tx(this.dgv工事内容2, r1++, index, ref inp.k2.C工事内容_2班list[index].備考1_手入力);
-                get_tx(this.dgv工事内容2, r1++, index, ref inp.k2.C工事内容_2班list[index].備考2_手入力);
+                get_cb(this.dgv工事内容2, r1++, i, ref inp.k2.C工事内容_2班list[i].待機状況_code);
+                get_tx(this.dgv工事内容2, r1++, i, ref inp.k2.C工事内容_2班list[i].開始時刻_手入力);
+                get_tx(this.dgv工事内容2, r1++, i, ref inp.k2.C工事内容_2班list[i].終了時刻_手入力);
+                get_tx(this.dgv工事内容2, r1++, i, ref inp.k2.C工事内容_2班list[i].待機場所_手入力);
+                get_tx(this.dgv工事内容2, r1++, i, ref inp.k2.C工事内容_2班list[i].備考1_手入力);
+                get_tx(this.dgv工事内容2, r1++, i, ref inp.k2.C工事内容_2班list[i].備考2_手入力);
             }
 
             if (inp.k3.C工事内容_3班list.Count == 0)
@@ -261,13 +249,12 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv工事内容3.RowCount - 1; i += 1)
             {
                 r1 = 1;
-                index = i;
-                get_cb(this.dgv工事内容3, r1++, index, ref inp.k3.C工事内容_3班list[index].待機状況_code);
-                get_tx(this.dgv工事内容3, r1++, index, ref inp.k3.C工事内容_3班list[index].開始時刻_手入力);
-                get_tx(this.dgv工事内容3, r1++, index, ref inp.k3.C工事内容_3班list[index].終了時刻_手入力);
-                get_tx(this.dgv工事内容3, r1++, index, ref inp.k3.C工事内容_3班list[index].待機場所_手入力);
-                get_tx(this.dgv工事内容3, r1++, index, ref inp.k3.C工事内容_3班list[index].備考1_手入力);
-                get_tx(this.dgv工事内容3, r1++, index, ref inp.k3.C工事内容_3班list[index].備考2_手入力);
+                get_cb(this.dgv工事内容3, r1++, i, ref inp.k3.C工事内容_3班list[i].待機状況_code);
+                get_tx(this.dgv工事内容3, r1++, i, ref inp.k3.C工事内容_3班list[i].開始時刻_手入力);
+                get_tx(this.dgv工事内容3, r1++, i, ref inp.k3.C工事内容_3班list[i].終了時刻_手入力);
+                get_tx(this.dgv工事内容3, r1++, i, ref inp.k3.C工事内容_3班list[i].待機場所_手入力);
+                get_tx(this.dgv工事内容3, r1++, i, ref inp.k3.C工事内容_3班list[i].備考1_手入力);
+                get_tx(this.dgv工事内容3, r1++, i, ref inp.k3.C工事内容_3班list[i].備考2_手入力);
             }
 
 
@@ -279,13 +266,12 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv工事内容4.RowCount - 1; i += 1)
             {
                 r1 = 1;
-                index = i;
-                get_cb(this.dgv工事内容4, r1++, index, ref inp.k4.C工事内容_4班list[index].待機状況_code);
-                get_tx(this.dgv工事内容4, r1++, index, ref inp.k4.C工事内容_4班list[index].開始時刻_手入力);
-                get_tx(this.dgv工事内容4, r1++, index, ref inp.k4.C工事内容_4班list[index].終了時刻_手入力);
-                get_tx(this.dgv工事内容4, r1++, index, ref inp.k4.C工事内容_4班list[index].待機場所_手入力);
-                get_tx(this.dgv工事内容4, r1++, index, ref inp.k4.C工事内容_4班list[index].備考1_手入力);
-                get_tx(this.dgv工事内容4, r1++, index, ref inp.k4.C工事内容_4班list[index].備考2_手入力);
+                get_cb(this.dgv工事内容4, r1++, i, ref inp.k4.C工事内容_4班list[i].待機状況_code);
+                get_tx(this.dgv工事内容4, r1++, i, ref inp.k4.C工事内容_4班list[i].開始時刻_手入力);
+                get_tx(this.dgv工事内容4, r1++, i, ref inp.k4.C工事内容_4班list[i].終了時刻_手入力);
+                get_tx(this.dgv工事内容4, r1++, i, ref inp.k4.C工事内容_4班list[i].待機場所_手入力);
+                get_tx(this.dgv工事内容4, r1++, i, ref inp.k4.C工事内容_4班list[i].備考1_手入力);
+                get_tx(this.dgv工事内容4, r1++, i, ref inp.k4.C工事内容_4班list[i].備考2_手入力);
             }
 
             if (inp.k5.C工事内容_5班list.Count == 0)
@@ -296,13 +282,12 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv工事内容5.RowCount - 1; i += 1)
             {
                 r1 = 1;
-                index = i;
-                get_cb(this.dgv工事内容5, r1++, index, ref inp.k5.C工事内容_5班list[index].待機状況_code);
-                get_tx(this.dgv工事内容5, r1++, index, ref inp.k5.C工事内容_5班list[index].開始時刻_手入力);
-                get_tx(this.dgv工事内容5, r1++, index, ref inp.k5.C工事内容_5班list[index].終了時刻_手入力);
-                get_tx(this.dgv工事内容5, r1++, index, ref inp.k5.C工事内容_5班list[index].待機場所_手入力);
-                get_tx(this.dgv工事内容5, r1++, index, ref inp.k5.C工事内容_5班list[index].備考1_手入力);
-                get_tx(this.dgv工事内容5, r1++, index, ref inp.k5.C工事内容_5班list[index].備考2_手入力);
+                get_cb(this.dgv工事内容5, r1++, i, ref inp.k5.C工事内容_5班list[i].待機状況_code);
+                get_tx(this.dgv工事内容5, r1++, i, ref inp.k5.C工事内容_5班list[i].開始時刻_手入力);
+                get_tx(this.dgv工事内容5, r1++, i, ref inp.k5.C工事内容_5班list[i].終了時刻_手入力);
+                get_tx(this.dgv工事内容5, r1++, i, ref inp.k5.C工事内容_5班list[i].待機場所_手入力);
+                get_tx(this.dgv工事内容5, r1++, i, ref inp.k5.C工事内容_5班list[i].備考1_手入力);
+                get_tx(this.dgv工事内容5, r1++, i, ref inp.k5.C工事内容_5班list[i].備考2_手入力);
             }
 
             //1班、2班、3班、4班、5班
@@ -318,8 +303,7 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv待機車両1.RowCount - 1; i += 1)
             {
                 r = 0;
-                index = i;
-                get_tx(this.dgv待機車両1, r++, index, ref inp.jt1.C時間管理_待機車両_1班list[index].台数);
+                get_tx(this.dgv待機車両1, r++, i, ref inp.jt1.C時間管理_待機車両_1班list[i].台数);
             }
 
             if (inp.jt2.C時間管理_待機車両_2班list.Count == 0)
@@ -330,8 +314,7 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv待機車両2.RowCount - 1; i += 1)
             {
                 r = 0;
-                index = i;
-                get_tx(this.dgv待機車両2, r++, index, ref inp.jt2.C時間管理_待機車両_2班list[index].台数);
+                get_tx(this.dgv待機車両2, r++, i, ref inp.jt2.C時間管理_待機車両_2班list[i].台数);
             }
 
             if (inp.jt3.C時間管理_待機車両_3班list.Count == 0)
@@ -342,8 +325,7 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv待機車両3.RowCount - 1; i += 1)
             {
                 r = 0;
-                index = i;
-                get_tx(this.dgv待機車両3, r++, index, ref inp.jt3.C時間管理_待機車両_3班list[index].台数);
+                get_tx(this.dgv待機車両3, r++, i, ref inp.jt3.C時間管理_待機車両_3班list[i].台数);
             }
 
             if (inp.jt4.C時間管理_待機車両_4班list.Count == 0)
@@ -354,8 +336,7 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv待機車両4.RowCount - 1; i += 1)
             {
                 r = 0;
-                index = i;
-                get_tx(this.dgv待機車両4, r++, index, ref inp.jt4.C時間管理_待機車両_4班list[index].台数);
+                get_tx(this.dgv待機車両4, r++, i, ref inp.jt4.C時間管理_待機車両_4班list[i].台数);
             }
 
             if (inp.jt5.C時間管理_待機車両_5班list.Count == 0)
@@ -366,8 +347,7 @@ namespace 故障処理作業
             for (int i = 0; i <= this.dgv待機車両5.RowCount - 1; i += 1)
             {
                 r = 0;
-                index = i;
-                get_tx(this.dgv待機車両5, r++, index, ref inp.jt5.C時間管理_待機車両_5班list[index].台数);
+                get_tx(this.dgv待機車両5, r++, i, ref inp.jt5.C時間管理_待機車両_5班list[i].台数);
             }
 
             int r11;

@@ -308,34 +308,34 @@ namespace 故障処理作業
 
 
             // 処理票
-            cb西新宿対応.Checked = (inp.西新宿対応_FLG);
-            tb作業番号_西新宿対応.Text = (inp.作業番号_西新宿対応);
-            tb作業通報番号_西新宿対応.Text = (inp.作業通報番号_西新宿対応);
-            tb仮番号_西新宿対応.Text = (inp.仮番号_西新宿対応);
-            cb作業区分_昼_西新宿対応.Checked = (inp.作業区分_昼_西新宿対応);
-            cb作業区分_夜_西新宿対応.Checked = (inp.作業区分_夜_西新宿対応);
-            tb出動指示_年_西新宿対応.Text = (inp.出動指示_年_西新宿対応);
-            tb出動指示_月_西新宿対応.Text = (inp.出動指示_月_西新宿対応);
-            tb出動指示_日_西新宿対応.Text = (inp.出動指示_日_西新宿対応);
-            tb出動指示_時_西新宿対応.Text = (inp.出動指示_時_西新宿対応);
-            tb出動指示_分_西新宿対応.Text = (inp.出動指示_分_西新宿対応);
-            tb完了報告_時_西新宿対応.Text = (inp.完了報告_時_西新宿対応);
-            tb完了報告_分_西新宿対応.Text = (inp.完了報告_分_西新宿対応);
+            cb西新宿対応.Checked = inp.西新宿対応_FLG;
+            tb作業番号_西新宿対応.Text = inp.作業番号_西新宿対応;
+            tb作業通報番号_西新宿対応.Text = inp.作業通報番号_西新宿対応;
+            tb仮番号_西新宿対応.Text = inp.仮番号_西新宿対応;
+            cb作業区分_昼_西新宿対応.Checked = inp.作業区分_昼_西新宿対応;
+            cb作業区分_夜_西新宿対応.Checked = inp.作業区分_夜_西新宿対応;
+            tb出動指示_年_西新宿対応.Text = inp.出動指示_年_西新宿対応;
+            tb出動指示_月_西新宿対応.Text = inp.出動指示_月_西新宿対応;
+            tb出動指示_日_西新宿対応.Text = inp.出動指示_日_西新宿対応;
+            tb出動指示_時_西新宿対応.Text = inp.出動指示_時_西新宿対応;
+            tb出動指示_分_西新宿対応.Text = inp.出動指示_分_西新宿対応;
+            tb完了報告_時_西新宿対応.Text = inp.完了報告_時_西新宿対応;
+            tb完了報告_分_西新宿対応.Text = inp.完了報告_分_西新宿対応;
             cbx出動形態_西新宿対応.SelectedValue = inp.出動形態_西新宿対応;
-            tb施工会社_西新宿対応.Text = (inp.施工会社_西新宿対応);
-            tb現場責任者名_西新宿対応.Text = (inp.現場責任者名_西新宿対応);
-            tb普通作業員_西新宿対応.Text = (inp.普通作業員_西新宿対応);
-            tb交通誘導員_西新宿対応.Text = (inp.交通誘導員_西新宿対応);
-            tbライトバン_西新宿対応.Text = (inp.ライトバン_西新宿対応);
-            cb警報_大雨_注意報_西新宿対応.Checked = (inp.警報_大雨_注意報_西新宿対応);
-            cb警報_大雨_警報_西新宿対応.Checked = (inp.警報_大雨_警報_西新宿対応);
-            cb警報_雷_注意報_西新宿対応.Checked = (inp.警報_雷_注意報_西新宿対応);
-            cb警報_雷_警報_西新宿対応.Checked = (inp.警報_雷_警報_西新宿対応);
-            cb警報_洪水_注意報_西新宿対応.Checked = (inp.警報_洪水_注意報_西新宿対応);
-            cb警報_洪水_警報_西新宿対応.Checked = (inp.警報_洪水_警報_西新宿対応);
-            tb対応方法手入力_西新宿対応.Text = (inp.対応方法手入力_西新宿対応);
-            tb状況_西新宿対応.Text = (inp.状況_西新宿対応);
-            tb記事_西新宿対応.Text = (inp.記事_西新宿対応);
+            tb施工会社_西新宿対応.Text = inp.施工会社_西新宿対応;
+            tb現場責任者名_西新宿対応.Text = inp.現場責任者名_西新宿対応;
+            tb普通作業員_西新宿対応.Text = inp.普通作業員_西新宿対応;
+            tb交通誘導員_西新宿対応.Text = inp.交通誘導員_西新宿対応;
+            tbライトバン_西新宿対応.Text = inp.ライトバン_西新宿対応;
+            cb警報_大雨_注意報_西新宿対応.Checked = inp.警報_大雨_注意報_西新宿対応;
+            cb警報_大雨_警報_西新宿対応.Checked = inp.警報_大雨_警報_西新宿対応;
+            cb警報_雷_注意報_西新宿対応.Checked = inp.警報_雷_注意報_西新宿対応;
+            cb警報_雷_警報_西新宿対応.Checked = inp.警報_雷_警報_西新宿対応;
+            cb警報_洪水_注意報_西新宿対応.Checked = inp.警報_洪水_注意報_西新宿対応;
+            cb警報_洪水_警報_西新宿対応.Checked = inp.警報_洪水_警報_西新宿対応;
+            tb対応方法手入力_西新宿対応.Text = inp.対応方法手入力_西新宿対応;
+            tb状況_西新宿対応.Text = inp.状況_西新宿対応;
+            tb記事_西新宿対応.Text = inp.記事_西新宿対応;
 
         }
 
@@ -538,9 +538,7 @@ namespace 故障処理作業
 
         private void デフォルトデータファイル作成(Dictionary<string, string> data)
         {
-            Encoding shiftJIS;
-
-            shiftJIS = Encoding.GetEncoding("Shift_JIS");
+            Encoding shiftJIS = Encoding.GetEncoding("Shift_JIS");
             using (StreamWriter writer = new StreamWriter(デフォルト設定のファイルパス, false, shiftJIS))
             {
                 foreach (var item in data)

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using OfficeOpenXml;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace 故障処理作業
 {
@@ -23,10 +21,9 @@ namespace 故障処理作業
             // entries. RemoveAt(0) on each pass shifts the rest down until Count reaches zero.
             if (App.dt.ks.ku.C完了届list.Count != 0)
             {
-                int ix2 = 0;
                 while (App.dt.ks.ku.C完了届list.Count != 0)
                 {
-                    App.dt.ks.ku.C完了届list.RemoveAt(ix2);
+                    App.dt.ks.ku.C完了届list.RemoveAt(0);
                 }
             }
 
@@ -39,19 +36,19 @@ namespace 故障処理作業
                     // and the night item is ix*2+25, so ix 27 lands on 78 and 79 and the next
                     // block starts at 80. Indexes 0 to 159 are used without gaps, so changing a
                     // loop length shifts every later block.
-                    合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].昼間精算値_手入力), ix * 2 + 24, 合計額, ref x2);
+                    合計額 = 単価取得_昼間(Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].昼間精算値_手入力), ix * 2 + 24, 合計額, ref x2);
                 }
                 else if (Inp.tgs.C自由入力待機班外出動list[ix].昼間計算値_手入力 != "" && Inp.tgs.C自由入力待機班外出動list[ix].昼間計算値_手入力 != "0" && Inp.tgs.C自由入力待機班外出動list[ix].昼間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].昼間計算値_手入力), ix * 2 + 24, 合計額, ref x2);
+                    合計額 = 単価取得_昼間(Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].昼間計算値_手入力), ix * 2 + 24, 合計額, ref x2);
                 }
                 if (Inp.tgs.C自由入力待機班外出動list[ix].深夜間精算値_手入力 != "" && Inp.tgs.C自由入力待機班外出動list[ix].深夜間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].深夜間精算値_手入力), ix * 2 + 25, 合計額, ref x2);
+                    合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].深夜間精算値_手入力), ix * 2 + 25, 合計額, ref x2);
                 }
                 else if (Inp.tgs.C自由入力待機班外出動list[ix].深夜間計算値_手入力 != "" && Inp.tgs.C自由入力待機班外出動list[ix].深夜間計算値_手入力 != "0" && Inp.tgs.C自由入力待機班外出動list[ix].深夜間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].深夜間計算値_手入力), ix * 2 + 25, 合計額, ref x2);
+                    合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.tgs.C自由入力待機班外出動list[ix].深夜間計算値_手入力), ix * 2 + 25, 合計額, ref x2);
                 }
             }
             //緊急*本管・取付管
@@ -60,35 +57,35 @@ namespace 故障処理作業
             {
                 // Emergency and quick checks take the fixed indexes 80 to 87, alternating day and
                 // night.
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.緊急_本管確認_昼_手入力), 80, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.緊急_本管確認_昼_手入力), 80, 合計額, ref x2);
             }
             if (Inp.緊急_本管確認_夜_手入力 != "" && Inp.緊急_本管確認_夜_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.緊急_本管確認_夜_手入力), 81, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.緊急_本管確認_夜_手入力), 81, 合計額, ref x2);
             }
             if (Inp.緊急_取付管確認_昼_手入力 != "" && Inp.緊急_取付管確認_昼_手入力 != "0")
             {
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.緊急_取付管確認_昼_手入力), 82, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.緊急_取付管確認_昼_手入力), 82, 合計額, ref x2);
             }
             if (Inp.緊急_取付管確認_夜_手入力 != "" && Inp.緊急_取付管確認_夜_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.緊急_取付管確認_夜_手入力), 83, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.緊急_取付管確認_夜_手入力), 83, 合計額, ref x2);
             }
             if (Inp.迅速_本管確認_昼_手入力 != "" && Inp.迅速_本管確認_昼_手入力 != "0")
             {
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.迅速_本管確認_昼_手入力), 84, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.迅速_本管確認_昼_手入力), 84, 合計額, ref x2);
             }
             if (Inp.迅速_本管確認_夜_手入力 != "" && Inp.迅速_本管確認_夜_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.迅速_本管確認_夜_手入力), 85, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.迅速_本管確認_夜_手入力), 85, 合計額, ref x2);
             }
             if (Inp.迅速_取付管確認_昼_手入力 != "" && Inp.迅速_取付管確認_昼_手入力 != "0")
             {
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.迅速_取付管確認_昼_手入力), 86, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.迅速_取付管確認_昼_手入力), 86, 合計額, ref x2);
             }
             if (Inp.迅速_取付管確認_夜_手入力 != "" && Inp.迅速_取付管確認_夜_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.迅速_取付管確認_夜_手入力), 87, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.迅速_取付管確認_夜_手入力), 87, 合計額, ref x2);
             }
 
             //⑤－1　自由入力（待機班）
@@ -98,19 +95,19 @@ namespace 故障処理作業
                 {
                     // Standby crew items take indexes 88 to 103; ix 7 gives 102 for day and 103
                     // for night.
-                    合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.th.C自由入力待機班list[ix].昼間精算値_手入力), ix * 2 + 88, 合計額, ref x2);
+                    合計額 = 単価取得_昼間(Convert.ToDouble(Inp.th.C自由入力待機班list[ix].昼間精算値_手入力), ix * 2 + 88, 合計額, ref x2);
                 }
                 else if (Inp.th.C自由入力待機班list[ix].昼間計算値_手入力 != "" && Inp.th.C自由入力待機班list[ix].昼間計算値_手入力 != "0" && Inp.th.C自由入力待機班list[ix].昼間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.th.C自由入力待機班list[ix].昼間計算値_手入力), ix * 2 + 88, 合計額, ref x2);
+                    合計額 = 単価取得_昼間(Convert.ToDouble(Inp.th.C自由入力待機班list[ix].昼間計算値_手入力), ix * 2 + 88, 合計額, ref x2);
                 }
                 if (Inp.th.C自由入力待機班list[ix].深夜間精算値_手入力 != "" && Inp.th.C自由入力待機班list[ix].深夜間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.th.C自由入力待機班list[ix].深夜間精算値_手入力), ix * 2 + 89, 合計額, ref x2);
+                    合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.th.C自由入力待機班list[ix].深夜間精算値_手入力), ix * 2 + 89, 合計額, ref x2);
                 }
                 else if (Inp.th.C自由入力待機班list[ix].深夜間計算値_手入力 != "" && Inp.th.C自由入力待機班list[ix].深夜間計算値_手入力 != "0" && Inp.th.C自由入力待機班list[ix].深夜間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.th.C自由入力待機班list[ix].深夜間計算値_手入力), ix * 2 + 89, 合計額, ref x2);
+                    合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.th.C自由入力待機班list[ix].深夜間計算値_手入力), ix * 2 + 89, 合計額, ref x2);
                 }
             }
             //⑤－2　自由入力（待機班外）
@@ -120,11 +117,11 @@ namespace 故障処理作業
                 // Indexes run 104 to 159, e.g. ix 27 gives 158 and 159.
                 if (Inp.tgt.C自由入力待機班外待機list[ix].昼間精算値_手入力 != "" && Inp.tgt.C自由入力待機班外待機list[ix].昼間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.tgt.C自由入力待機班外待機list[ix].昼間精算値_手入力), ix * 2 + 104, 合計額, ref x2);
+                    合計額 = 単価取得_昼間(Convert.ToDouble(Inp.tgt.C自由入力待機班外待機list[ix].昼間精算値_手入力), ix * 2 + 104, 合計額, ref x2);
                 }
                 if (Inp.tgt.C自由入力待機班外待機list[ix].深夜間精算値_手入力 != "" && Inp.tgt.C自由入力待機班外待機list[ix].深夜間精算値_手入力 != "0")
                 {
-                    合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.tgt.C自由入力待機班外待機list[ix].深夜間精算値_手入力), ix * 2 + 105, 合計額, ref x2);
+                    合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.tgt.C自由入力待機班外待機list[ix].深夜間精算値_手入力), ix * 2 + 105, 合計額, ref x2);
                 }
             }
 
@@ -136,19 +133,19 @@ namespace 故障処理作業
                 // read only when it is blank or null. Band 1 covers 8:30 up to 17:14 and band 2
                 // covers everything else, e.g. 8:29 gives 2, 8:30 gives 1, 17:15 gives 2. With no
                 // hour entered, 出動報告 stays 0 and the materials below are passed 0.
-                if (System.Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) <= 7)
+                if (Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) <= 7)
                 {
                     出動報告 = 2;
                 }
-                else if (System.Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) == 8 && System.Convert.ToDouble(Inp.待機班_出動報告時間_分_手入力) < 30)
+                else if (Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) == 8 && Convert.ToDouble(Inp.待機班_出動報告時間_分_手入力) < 30)
                 {
                     出動報告 = 2;
                 }
-                else if (System.Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) <= 16)
+                else if (Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) <= 16)
                 {
                     出動報告 = 1;
                 }
-                else if (System.Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) == 17 && System.Convert.ToDouble(Inp.待機班_出動報告時間_分_手入力) < 15)
+                else if (Convert.ToDouble(Inp.待機班_出動報告時間_時_手入力) == 17 && Convert.ToDouble(Inp.待機班_出動報告時間_分_手入力) < 15)
                 {
                     出動報告 = 1;
                 }
@@ -161,19 +158,19 @@ namespace 故障処理作業
             {
                 // Same bands as the standby ladder above; keep both in step when the cut-offs
                 // change.
-                if (System.Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) <= 7)
+                if (Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) <= 7)
                 {
                     出動報告 = 2;
                 }
-                else if (System.Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) == 8 && System.Convert.ToDouble(Inp.待機班外_出動報告時間_分_手入力) < 30)
+                else if (Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) == 8 && Convert.ToDouble(Inp.待機班外_出動報告時間_分_手入力) < 30)
                 {
                     出動報告 = 2;
                 }
-                else if (System.Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) <= 16)
+                else if (Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) <= 16)
                 {
                     出動報告 = 1;
                 }
-                else if (System.Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) == 17 && System.Convert.ToDouble(Inp.待機班外_出動報告時間_分_手入力) < 15)
+                else if (Convert.ToDouble(Inp.待機班外_出動報告時間_時_手入力) == 17 && Convert.ToDouble(Inp.待機班外_出動報告時間_分_手入力) < 15)
                 {
                     出動報告 = 1;
                 }
@@ -189,64 +186,64 @@ namespace 故障処理作業
                 // Material quantities are rounded to one decimal with halves away from zero, e.g.
                 // 1.25 becomes 1.3. The second argument is the material's item index, 0 to 11, and
                 // the last passes the report-time band.
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_汚水桝ｺﾝｸﾘ蓋幅30_手入力), 1, MidpointRounding.AwayFromZero), 0, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_汚水桝ｺﾝｸﾘ蓋幅30_手入力), 1, MidpointRounding.AwayFromZero), 0, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_汚水桝ｺﾝｸﾘ蓋幅35_手入力 != "" && Inp.材料費_汚水桝ｺﾝｸﾘ蓋幅35_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_汚水桝ｺﾝｸﾘ蓋幅35_手入力), 1, MidpointRounding.AwayFromZero), 1, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_汚水桝ｺﾝｸﾘ蓋幅35_手入力), 1, MidpointRounding.AwayFromZero), 1, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_汚水桝ｺﾝｸﾘ蓋内径50_手入力 != "" && Inp.材料費_汚水桝ｺﾝｸﾘ蓋内径50_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_汚水桝ｺﾝｸﾘ蓋内径50_手入力), 1, MidpointRounding.AwayFromZero), 2, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_汚水桝ｺﾝｸﾘ蓋内径50_手入力), 1, MidpointRounding.AwayFromZero), 2, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_汚水桝鉄蓋内径50_手入力 != "" && Inp.材料費_汚水桝鉄蓋内径50_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_汚水桝鉄蓋内径50_手入力), 1, MidpointRounding.AwayFromZero), 3, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_汚水桝鉄蓋内径50_手入力), 1, MidpointRounding.AwayFromZero), 3, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_人孔ｺﾝｸﾘ蓋内径60_手入力 != "" && Inp.材料費_人孔ｺﾝｸﾘ蓋内径60_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_人孔ｺﾝｸﾘ蓋内径60_手入力), 1, MidpointRounding.AwayFromZero), 4, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_人孔ｺﾝｸﾘ蓋内径60_手入力), 1, MidpointRounding.AwayFromZero), 4, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_クラッシャランC40_手入力 != "" && Inp.材料費_クラッシャランC40_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_クラッシャランC40_手入力), 1, MidpointRounding.AwayFromZero), 5, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_クラッシャランC40_手入力), 1, MidpointRounding.AwayFromZero), 5, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_クラッシャランRC40_手入力 != "" && Inp.材料費_クラッシャランRC40_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_クラッシャランRC40_手入力), 1, MidpointRounding.AwayFromZero), 6, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_クラッシャランRC40_手入力), 1, MidpointRounding.AwayFromZero), 6, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_しゃ断層用砂_手入力 != "" && Inp.材料費_しゃ断層用砂_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_しゃ断層用砂_手入力), 1, MidpointRounding.AwayFromZero), 7, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_しゃ断層用砂_手入力), 1, MidpointRounding.AwayFromZero), 7, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_スミチオン乳剤_手入力 != "" && Inp.材料費_スミチオン乳剤_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_スミチオン乳剤_手入力), 1, MidpointRounding.AwayFromZero), 8, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_スミチオン乳剤_手入力), 1, MidpointRounding.AwayFromZero), 8, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_クレゾール_手入力 != "" && Inp.材料費_クレゾール_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_クレゾール_手入力), 1, MidpointRounding.AwayFromZero), 9, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_クレゾール_手入力), 1, MidpointRounding.AwayFromZero), 9, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_土のう袋_手入力 != "" && Inp.材料費_土のう袋_手入力 != "0")
             {
-                合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_土のう袋_手入力), 1, MidpointRounding.AwayFromZero), 10, 合計額, ref x2, 出動報告);
+                合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_土のう袋_手入力), 1, MidpointRounding.AwayFromZero), 10, 合計額, ref x2, 出動報告);
             }
             if (Inp.材料費_常温合材_手入力 != "" && Inp.材料費_常温合材_手入力 != "0")
             {
                 // Room-temperature mix has three bands. 0.05 and above rounds to one decimal (0.05
                 // gives 0.1). Anything below 0.01, negatives included, is billed as 0.01. Between
                 // them two decimals are kept, e.g. 0.034 gives 0.03.
-                if (System.Convert.ToDouble(Inp.材料費_常温合材_手入力) >= 0.05)
+                if (Convert.ToDouble(Inp.材料費_常温合材_手入力) >= 0.05)
                 {
-                    合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_常温合材_手入力), 1, MidpointRounding.AwayFromZero), 11, 合計額, ref x2, 出動報告);
+                    合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_常温合材_手入力), 1, MidpointRounding.AwayFromZero), 11, 合計額, ref x2, 出動報告);
                 }
-                else if (System.Convert.ToDouble(Inp.材料費_常温合材_手入力) < 0.01)
+                else if (Convert.ToDouble(Inp.材料費_常温合材_手入力) < 0.01)
                 {
                     合計額 = 単価取得_材料費(0.01, 11, 合計額, ref x2, 出動報告);
                 }
                 else
                 {
-                    合計額 = 単価取得_材料費(Math.Round(System.Convert.ToDouble(Inp.材料費_常温合材_手入力), 2, MidpointRounding.AwayFromZero), 11, 合計額, ref x2, 出動報告);
+                    合計額 = 単価取得_材料費(Math.Round(Convert.ToDouble(Inp.材料費_常温合材_手入力), 2, MidpointRounding.AwayFromZero), 11, 合計額, ref x2, 出動報告);
                 }
             }
 
@@ -274,35 +271,35 @@ namespace 故障処理作業
             if (Inp.土のう設置工_昼数量_手入力 != "" && Inp.土のう設置工_昼数量_手入力 != "0")
             {
                 // Indexes 16 to 23 alternate day and night for each work type.
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.土のう設置工_昼数量_手入力), 16, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.土のう設置工_昼数量_手入力), 16, 合計額, ref x2);
             }
             if (Inp.土のう設置工_深夜数量_手入力 != "" && Inp.土のう設置工_深夜数量_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.土のう設置工_深夜数量_手入力), 17, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.土のう設置工_深夜数量_手入力), 17, 合計額, ref x2);
             }
             if (Inp.仮締切排水工_昼数量_手入力 != "" && Inp.仮締切排水工_昼数量_手入力 != "0")
             {
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.仮締切排水工_昼数量_手入力), 18, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.仮締切排水工_昼数量_手入力), 18, 合計額, ref x2);
             }
             if (Inp.仮締切排水工_深夜数量_手入力 != "" && Inp.仮締切排水工_深夜数量_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.仮締切排水工_深夜数量_手入力), 19, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.仮締切排水工_深夜数量_手入力), 19, 合計額, ref x2);
             }
             if (Inp.換気設備工_昼数量_手入力 != "" && Inp.換気設備工_昼数量_手入力 != "0")
             {
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.換気設備工_昼数量_手入力), 20, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.換気設備工_昼数量_手入力), 20, 合計額, ref x2);
             }
             if (Inp.換気設備工_深夜数量_手入力 != "" && Inp.換気設備工_深夜数量_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.換気設備工_深夜数量_手入力), 21, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.換気設備工_深夜数量_手入力), 21, 合計額, ref x2);
             }
             if (Inp.汚水ます状況調査工_昼_手入力 != "" && Inp.汚水ます状況調査工_昼_手入力 != "0")
             {
-                合計額 = 単価取得_昼間(System.Convert.ToDouble(Inp.汚水ます状況調査工_昼_手入力), 22, 合計額, ref x2);
+                合計額 = 単価取得_昼間(Convert.ToDouble(Inp.汚水ます状況調査工_昼_手入力), 22, 合計額, ref x2);
             }
             if (Inp.汚水ます状況調査工_夜_手入力 != "" && Inp.汚水ます状況調査工_夜_手入力 != "0")
             {
-                合計額 = 単価取得_深夜間(System.Convert.ToDouble(Inp.汚水ます状況調査工_夜_手入力), 23, 合計額, ref x2);
+                合計額 = 単価取得_深夜間(Convert.ToDouble(Inp.汚水ます状況調査工_夜_手入力), 23, 合計額, ref x2);
             }
         }
         #endregion
@@ -340,15 +337,13 @@ namespace 故障処理作業
         {
             // Returns "" when every check passes. The first non-empty message is returned and
             // later checks are skipped.
-            string message = "";
-            string str = "";
-            str = 日付エラー();
+            string str = 日付エラー();
             if (str != "")
             {
                 return str;
             }
 
-            return message;
+            return "";
         }
         #endregion
         #region 日付エラー
@@ -393,7 +388,6 @@ namespace 故障処理作業
         {
             Formバージョン情報 fm = new Formバージョン情報();
             fm.ShowDialog();
-            return;
         }
         #endregion
 
@@ -407,11 +401,11 @@ namespace 故障処理作業
             {
                 if (DGV.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)
                 {
-                    System.Windows.Forms.SendKeys.Send("{F2}");
+                    SendKeys.Send("{F2}");
                 }
                 else if (DGV.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn)
                 {
-                    System.Windows.Forms.SendKeys.Send("{F2}");
+                    SendKeys.Send("{F2}");
                 }
             }
         }
@@ -560,16 +554,16 @@ namespace 故障処理作業
             pnコメント.Visible = false;
             this.lb控除時間1_1.Text = "控除時間";
             this.lb控除時間1_1.Visible = true;
-            this.lb控除時間1_1.Location = new System.Drawing.Point(452, 160);
+            this.lb控除時間1_1.Location = new Point(452, 160);
             this.lb控除時間1_2.Text = "（昼作業）";
             this.lb控除時間1_2.Visible = true;
-            this.lb控除時間1_2.Location = new System.Drawing.Point(452, 172);
+            this.lb控除時間1_2.Location = new Point(452, 172);
             this.lb控除時間2_1.Text = "超勤控除時間";
             this.lb控除時間2_1.Visible = true;
-            this.lb控除時間2_1.Location = new System.Drawing.Point(452, 193);
+            this.lb控除時間2_1.Location = new Point(452, 193);
             this.lb控除時間2_2.Text = "（夜作業）";
             this.lb控除時間2_2.Visible = true;
-            this.lb控除時間2_2.Location = new System.Drawing.Point(452, 205);
+            this.lb控除時間2_2.Location = new Point(452, 205);
         }
 
         private void rb平日夜_CheckedChanged(object sender, EventArgs e)
@@ -577,16 +571,16 @@ namespace 故障処理作業
             pnコメント.Visible = false;
             this.lb控除時間1_1.Text = "控除時間";
             this.lb控除時間1_1.Visible = true;
-            this.lb控除時間1_1.Location = new System.Drawing.Point(452, 160);
+            this.lb控除時間1_1.Location = new Point(452, 160);
             this.lb控除時間1_2.Text = "（夜作業）";
             this.lb控除時間1_2.Visible = true;
-            this.lb控除時間1_2.Location = new System.Drawing.Point(452, 172);
+            this.lb控除時間1_2.Location = new Point(452, 172);
             this.lb控除時間2_1.Text = "超勤控除時間";
             this.lb控除時間2_1.Visible = true;
-            this.lb控除時間2_1.Location = new System.Drawing.Point(452, 193);
+            this.lb控除時間2_1.Location = new Point(452, 193);
             this.lb控除時間2_2.Text = "（昼作業）";
             this.lb控除時間2_2.Visible = true;
-            this.lb控除時間2_2.Location = new System.Drawing.Point(452, 205);
+            this.lb控除時間2_2.Location = new Point(452, 205);
         }
 
         private void rb休日_CheckedChanged(object sender, EventArgs e)
@@ -596,11 +590,11 @@ namespace 故障処理作業
             this.lb控除時間1_1.Visible = true;
             // Holiday hides the second-line labels and moves the first-line labels to y 167 and
             // 200, between the two-line positions used on weekdays.
-            this.lb控除時間1_1.Location = new System.Drawing.Point(452, 167);
+            this.lb控除時間1_1.Location = new Point(452, 167);
             this.lb控除時間1_2.Visible = false;
             this.lb控除時間2_1.Text = "控除時間②";
             this.lb控除時間2_1.Visible = true;
-            this.lb控除時間2_1.Location = new System.Drawing.Point(452, 200);
+            this.lb控除時間2_1.Location = new Point(452, 200);
             this.lb控除時間2_2.Visible = false;
         }
         #endregion

@@ -40,9 +40,9 @@ namespace 故障処理作業
             //時間計算結果領域の初期化
             for (int i = 0; i < 10; i++)
             {
-                App.時間計算結果1[i] = ("");
-                App.時間計算結果2[i] = ("");
-                App.時間計算結果3[i] = ("");
+                App.時間計算結果1[i] = "";
+                App.時間計算結果2[i] = "";
+                App.時間計算結果3[i] = "";
             }
         }
         //コントロール領域初期化
@@ -61,8 +61,7 @@ namespace 故障処理作業
             // dropped, 15 to 44 becomes 30, and 45 or more becomes a full hour. For example, 100
             // minutes leaves 40 and becomes 90 minutes, so 1.5; 130 gives 2.0; 50 gives 1.0. A
             // negative input keeps its sign in the % result, so it always takes the first branch.
-            double 余り = 0.0;
-            余り = 分 % 60;
+            double 余り = 分 % 60;
 
             if (余り < 15)
             {
@@ -109,7 +108,7 @@ namespace 故障処理作業
                 else
                 {
 
-                    出力時間 = (時間).ToString() + "時間" + (分).ToString() + "分";
+                    出力時間 = 時間.ToString() + "時間" + 分.ToString() + "分";
                 }
             }
             return 出力時間;
@@ -117,8 +116,6 @@ namespace 故障処理作業
 
         private string 時間0埋め(string 時間, string 分)
         {
-            string paddedTime = "";
-
             if (時間.Length == 0) 時間 = "0";
             if (分.Length == 0) 分 = "00";
 
@@ -126,9 +123,7 @@ namespace 故障処理作業
             if (分.Length == 1) 時間 = 時間 + ":0" + 分;
             else 時間 = 時間 + ":" + 分;
 
-            paddedTime = 時間;
-
-            return paddedTime;
+            return 時間;
         }
 
         #endregion
@@ -756,20 +751,12 @@ namespace 故障処理作業
                 App.合計 = App.合計 + Math.Floor(Convert.ToDouble(App.dt.ks.ku.C完了届list[i].金額_手入力));
             }
 
-            App.消費税 = Math.Floor(Convert.ToDouble(App.合計) / 10);
+            App.消費税 = Math.Floor(App.合計 / 10);
         }
 
         //追加ファイル集計処理して、処理
         private void 添付単価データ(bool is西新宿対応 = false)
         {
-
-            string filepath;
-            //@は\を＼の表記そのまま使えるもの
-            filepath = @"故障処理使用単価.mdb";
-            string toBase_fileName = App.m_currentDir + @"\Def\" + filepath;
-            //ファイル情報
-            FileInfo to_file = new(toBase_fileName);
-
             年度設定();
             //ファイルに書き込む
 
@@ -791,7 +778,7 @@ namespace 故障処理作業
                     mdb.CommitTransaction(); // トランザクションの確定(1以上の処理が確定)
 
                 }
-                catch (System.Exception)
+                catch (Exception)
                 {
                     mdb.RollbackTransaction();//処理のロールバック
                     throw;
@@ -806,10 +793,8 @@ namespace 故障処理作業
             }
 
             // コピー元のファイルパスとコピー先のファイルパス
-            string copyPath;
-
             // The attachment folder must already exist here, or File.Copy throws.
-            copyPath = App.保存フォルダパス + "\\添付ファイル";
+            string copyPath = App.保存フォルダパス + "\\添付ファイル";
 
             //添付ファイルヘコピー
             if (File.Exists(copyPath + "\\DB_故障処理作業.png"))
@@ -830,12 +815,9 @@ namespace 故障処理作業
             C故障処理作業Inp インプット = App.dt.ks.inp;
             #region 添付ファイル作成
             //テキストファイル添付ファイル
-            string filepath = "\\添付ファイル.txt";
             string year = "";
             // 出力ファイル用パスを作成
             string toBase_file = "";
-
-            string toBase_fileName = App.m_currentDir + @"\Def\出力帳票" + filepath;
 
             toBase_file = cb出張所.Text + "_";
             // Pads the work number with zeros to six digits, so "123" gives
@@ -843,10 +825,8 @@ namespace 故障処理作業
             for (int i = 0; i < (6 - インプット.作業番号_手入力.Length); i++) toBase_file += "0";
             toBase_file += インプット.作業番号_手入力 + "T.txt";
             // コピー元のファイルパスとコピー先のファイルパス
-            string copyPath;
-
-            copyPath = App.保存フォルダパス + "\\添付ファイル";
-            toBase_fileName = copyPath + "\\" + toBase_file;
+            string copyPath = App.保存フォルダパス + "\\添付ファイル";
+            string toBase_fileName = copyPath + "\\" + toBase_file;
 
             // When the target file is in use, nothing is written and an empty path is returned.
             if (sb.IsFileLocked(toBase_fileName)) //ここで使用中チェック

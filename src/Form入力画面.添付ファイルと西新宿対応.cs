@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -8,7 +7,7 @@ using System.Windows.Forms;
 
 namespace 故障処理作業
 {
-    public partial class Form入力画面 : System.Windows.Forms.Form
+    public partial class Form入力画面 : Form
     {
         /// <summary>
         /// Writes the fault-repair attachment as tagged sections into the 添付ファイル folder under the
@@ -18,10 +17,8 @@ namespace 故障処理作業
         /// </summary>
         private string 添付ファイル作成()
         {
-            C故障処理作業Inp inp;
-            inp = App.dt.ks.inp;
+            C故障処理作業Inp inp = App.dt.ks.inp;
 
-            String rp = @"\添付ファイル.txt";
             String out_line = "";
             String 年度 = "";
             String 着手年 = "";
@@ -40,7 +37,6 @@ namespace 故障処理作業
             int 班_出動年File = 0;
             String fileNameLastPart = "";
             String filename = "";
-            String exePath = App.m_currentDir + @"\Def\出力帳票" + rp; //出力帳票
 
             // The file name is the branch text, "_", the work number left-padded with zeros to six
             // digits, then "K.txt", so work number "123" ends in "_000123K.txt". A number of six
@@ -67,12 +63,10 @@ namespace 故障処理作業
                 return "";
             }
 
-            System.IO.FileInfo fi = new System.IO.FileInfo(exePath);
-
             年度 = 年度設定();
 
             //現在日時
-            System.DateTime dt = System.DateTime.Now;
+            DateTime dt = DateTime.Now;
 
             #region　着手日年月日
             // The year boxes hold Reiwa years, and adding 2018 gives the Western year, so "6"
@@ -651,9 +645,7 @@ namespace 故障処理作業
         public string 年度設定()
         {
             string s年度 = "";
-            C故障処理作業Inp inp;
-
-            inp = App.dt.ks.inp;
+            C故障処理作業Inp inp = App.dt.ks.inp;
 
             if (inp.待機班_出動指示_年_手入力 != "")
             {
